@@ -16,9 +16,7 @@ namespace FLZ
         {
             try
             {
-                // The library is looked up in the current working directory, so a different
-                // working directory makes this fail even when the DLL sits beside the executable.
-                if (!File.Exists(Directory.GetCurrentDirectory() + "\\P05.DLL"))
+                if (!File.Exists(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "P05.DLL")))
                 {
                     DLL_Logs.AddErro("Não foi encontrada a DLL P05.DLL!");
                     return false;
