@@ -88,7 +88,7 @@ namespace FLZ
                     {
                         strpeso = strpeso.Remove(0, 1);
                         strpeso += "0";
-                        strpeso.Insert(2, ",");
+                        strpeso = strpeso.Insert(2, ",");
                     }
                     Peso = ConvertValue.ToDecimal(strpeso);
                     // Only a successful, non-zero reading ends the loop early; otherwise the last

@@ -17,10 +17,12 @@ public class FLZTests
     [Fact]
     public void AbrePesaEFecha()
     {
-        File.WriteAllText("COM1", "00000\n01500\n");
+        File.WriteAllText("COM1", "00000\n01500\n00150\n");
         Assert.True(Balanca.AbrirPorta(1));
         Assert.True(Balanca.PegarPeso(out decimal Peso, 3));
         Assert.Equal(1500m, Peso);
+        Assert.True(Balanca.PegarPeso(out Peso, 1));
+        Assert.Equal(1.5m, Peso);
         Assert.True(Balanca.FecharPorta());
         Assert.False(Balanca.FecharPorta());
     }

@@ -1,3 +1,5 @@
+using System.Globalization;
+
 namespace Kcms.Class
 {
     public static class ConvertValue
@@ -5,7 +7,7 @@ namespace Kcms.Class
         public static decimal ToDecimal(string Valor)
         {
             decimal Retorno;
-            return decimal.TryParse(Valor, out Retorno) ? Retorno : 0;
+            return decimal.TryParse(Valor, NumberStyles.Number, new CultureInfo("pt-BR"), out Retorno) ? Retorno : 0;
         }
     }
 }
