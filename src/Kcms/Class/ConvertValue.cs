@@ -7,7 +7,7 @@ namespace Kcms.Class
         public static decimal ToDecimal(string Valor)
         {
             decimal Retorno;
-            return decimal.TryParse(Valor, NumberStyles.Number, new CultureInfo("pt-BR"), out Retorno) ? Retorno : 0;
+            return decimal.TryParse(Valor, NumberStyles.Number, CultureInfo.GetCultureInfo("pt-BR"), out Retorno) ? Retorno : 0;
         }
     }
 }
