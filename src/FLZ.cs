@@ -117,13 +117,13 @@ namespace FLZ
     public class P05
     {
 
-        [DllImportAttribute("P05.DLL", EntryPoint = "AbrePorta")]
+        [DllImport("P05.DLL", EntryPoint = "AbrePorta")]
         public static extern int AbrePorta(int Porta, int BaudRate, int DataBits, int Paridade);
 
-        [DllImportAttribute("P05.DLL", EntryPoint = "FechaPorta")]
+        [DllImport("P05.DLL", EntryPoint = "FechaPorta")]
         public static extern int FechaPorta();
 
-        [DllImportAttribute("P05.DLL", EntryPoint = "PegaPeso")]
-        public static extern int PegaPeso(int OpcaoEscrita, System.Text.StringBuilder Peso, string Local);
+        [DllImport("P05.DLL", EntryPoint = "PegaPeso")]
+        public static extern int PegaPeso(int OpcaoEscrita, StringBuilder Peso, string Local);
     }
 }
